@@ -38,7 +38,6 @@ public class mainmenu : MonoBehaviour
         levels.SetActive(true);
     }
 
-    // The chosen mode's stored level, the highest one won.
     string levelKey()
     {
         return PlayerPrefs.GetInt("desertlevels") == 1 ? "lvl" : "lvlsnow";

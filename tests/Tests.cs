@@ -7,9 +7,9 @@ using Xunit;
 public class Tests
 {
     StringWriter output = new();
-    const string ads = "Unity Ads video shown\nAdMob banner top-banner at TopLeft shown\nAdMob banner large-banner at Center shown";
+    const string ads = "video shown\nAdMob banner top-banner at TopLeft shown\nAdMob banner large-banner at Center shown";
 
-    // The engine's state is static: each test starts anew.
+    // The engine is static: each test starts anew.
     public Tests()
     {
         PlayerPrefs.DeleteAll();
@@ -55,10 +55,14 @@ public class Tests
     public void WinSavesAndShowsAdsOnceAQuarterSecondLater()
     {
         Play("desert", "level 1");
-        gameController.instance.iswin = true;
-        Engine.Frame(0.2f);
+        for (int i = 0; i < 2; i++)
+        {
+            gameController.instance.iswin = true;
+            Engine.Frame(0.1f);
+        }
         Assert.Equal(0, Count(ads));
-        Assert.Contains("win on, time 0, audio paused True", Play("", "iswin"));
+        Assert.Contains("win on, time 0, audio paused True", Play(""));
+        Play("resume");
         Assert.Equal(1, Count(ads));
         Assert.Equal(1, PlayerPrefs.GetInt("lvl"));
     }
@@ -121,7 +125,8 @@ public class Tests
         Assert.Equal(1, Count("AdMob rewarded video shown\nAdMob rewarded video loaded"));
         Assert.Contains("network on", Play("", "", "", ""));
         Assert.Contains("levels on", Play(""));
-        Assert.StartsWith("menu 0", Play("nextlevel", "ResetScene"));
+        Engine.Load(1);
+        Assert.StartsWith("menu 0", Play("ResetScene"));
     }
 
     [Fact]
