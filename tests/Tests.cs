@@ -17,6 +17,7 @@ public class Tests
         AdsManager.Instance = null;
         RewardedVideo_Admob.rewardBasedEventHandlersSet = false;
         RewardBasedVideoAd.Instance = new();
+        Example.rewardedVideoID = "rewarded-video";
         Console.SetOut(output);
         Engine.build = Example.Build;
         Engine.Load(0);
@@ -138,6 +139,5 @@ public class Tests
         Assert.Equal(1, Count("Unity Ads rewardedVideo shown\nAdMob rewarded video failed to load"));
         Assert.Contains("snow level 1", Play("Reward_Video_Show_Only_Admob", "Reward_Video_Load"));
         Assert.Equal(4, Count("failed to load"));
-        Example.rewardedVideoID = "rewarded-video";
     }
 }
