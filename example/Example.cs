@@ -55,7 +55,6 @@ public static class Example
         return made;
     }
 
-    // A tap: a public method of a live script, with whole-number arguments, or a public bool field set to true.
     public static string Step(string line)
     {
         var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);

@@ -226,6 +226,7 @@ public class gameController : MonoBehaviour
     }
     public void resume()
     {
+        CancelInvoke("pausad");
         Time.timeScale = 1;
         main_menu[2].SetActive(false);
 

@@ -26,7 +26,11 @@ public class MonoBehaviour : Object
         invokes.Add((methodName, Engine.time + time));
     }
 
-    // Unity's log, apart from the screen.
+    public void CancelInvoke(string methodName)
+    {
+        invokes.RemoveAll(invoke => invoke.name == methodName);
+    }
+
     public static void print(object message)
     {
         Console.Error.WriteLine(message);
